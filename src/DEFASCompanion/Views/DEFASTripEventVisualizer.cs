@@ -87,9 +87,9 @@ namespace DEFASCompanion.Views
                 }
             }
 
-            // Text is shown only when exactly one note is above level 1. With zero, or with two or
-            // more such notes, this returns false, whatever the total note count.
-            if (notesWithMorePriorityThanLow == 1)
+            // Text is shown while at most one note is above level 1; with two or more such notes it
+            // is not.
+            if (notesWithMorePriorityThanLow <= 1)
             {
                 return true;
             }
