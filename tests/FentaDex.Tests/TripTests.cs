@@ -63,7 +63,7 @@ namespace FentaDex.Tests
             Assert.Equal(new[] { ">" }, Texts(overview));
 
             overview = TripViewCustomiser.CreateInstance().GetMotLayout(TripOf(Leg(98), Leg(1, "1"), Leg(2, "2")));
-            Assert.Equal(new[] { ">", "1", ">", "2" }, Texts(overview));
+            Assert.Equal(new[] { "1", ">", "2" }, Texts(overview));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using Com.Evletro.Common.Util;
 using Com.Evletro.Common.Util.Helpers;
 using Com.Evletro.Common.Views;
 using Com.Evletro.Companion.Efa.Views;
+using System.Linq;
 using Xamarin.Forms;
 
 namespace DEFASCompanion.Views
@@ -58,11 +59,11 @@ namespace DEFASCompanion.Views
 
 					partialTripLayout = new StackLayout();
 					partialTripLayout.Orientation = StackOrientation.Horizontal;
-					// The separator goes in only when something is already in the row, so the
+					// The separator goes in only when a shown leg is already in the row, so the
 					// first icon has none before it.
 					if (partialTrip.Line.MotTypeOrCode < 96 || partialTrip.Line.MotTypeOrCode > lowestExcludedMot)
 					{
-						if (motLayout.Children.Count > 0)
+						if (motLayout.Children.OfType<StackLayout>().Any(layout => layout.Children.Count > 0))
 						{
 							seperatorLabel = new Label { Text = ">" };
 							seperatorLabel.Style = Application.Current.Resources["LabelSmallStyle"] as Style;
